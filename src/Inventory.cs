@@ -150,7 +150,7 @@ public class Inventory : MonoBehaviour
                 switch (Snd.Instance.lang)
                 {
                     case SystemLanguage.Russian:
-                        MsgController.Instance.msgs.Add("Подобрано бревно угля");
+                        MsgController.Instance.msgs.Add("Подобрано бревно");
                         break;
                     case SystemLanguage.German:
                         MsgController.Instance.msgs.Add("Holz wurde abgeholt");
@@ -203,7 +203,7 @@ public class Inventory : MonoBehaviour
                         MsgController.Instance.msgs.Add("信号手枪被拿起来");
                         break;
                     case SystemLanguage.Japanese:
-                        MsgController.Instance.msgs.Add("");
+                        MsgController.Instance.msgs.Add("信号ピストルが拾われた");
                         break;
                     default:
                         MsgController.Instance.msgs.Add("Signal pistol was picked up");

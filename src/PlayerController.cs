@@ -68,6 +68,7 @@ public class PlayerController : MonoBehaviour
                     break;
             }
 
+            isFinish = true;
             StartCoroutine(Win());
         }
     }
@@ -218,6 +219,7 @@ public class PlayerController : MonoBehaviour
             Snd.Instance.playerLose.Play();
         }
         isLose = true;
+        isFinish = true;
         ShowAd();
     }
 
