@@ -82,16 +82,15 @@ static class Scenes
         }
 
         Ground("ground", -6.5f, 70, 0);
-        Ground("groundCrash", -45, -18.5f, 0);
+        Ground("groundCrash", -55, -18.5f, 0);
         Ground("seabed", -18.5f, -6.5f, -1);
         Ground("caveGround", 20, 40, -20);
 
-        // Left of the start: the rope and four logs on the way to the raft's shore.
-        Item("rope", ItemType.ROPE, -1.5f);
-        Item("wood1", ItemType.WOOD, -2.5f);
-        Item("wood2", ItemType.WOOD, -3);
-        Item("wood3", ItemType.WOOD, -3.5f);
-        Item("wood4", ItemType.WOOD, -4);
+        // Left of the start: four logs on the way to the raft's shore.
+        Item("wood1", ItemType.WOOD, -1.5f);
+        Item("wood2", ItemType.WOOD, -2);
+        Item("wood3", ItemType.WOOD, -2.5f);
+        Item("wood4", ItemType.WOOD, -3);
         MoveCameraBySide side = Trigger("cameraSpot", -5, 1).AddComponent<MoveCameraBySide>();
         side.offset = new Vector3(-10, 0, 0);
         RaftController raftPlace = Trigger("raftPlace", -5.5f, 2).AddComponent<RaftController>();
@@ -110,21 +109,15 @@ static class Scenes
         // Across the water: the crash zone with the pistol, and the shore where the ship passes.
         Make("planeCrash", -25, 1);
         Item("pistol", ItemType.PISTOL, -24);
-        Trigger("pistolZone", -40, 6).AddComponent<PistolZone>().playerController = pc;
+        Trigger("pistolZone", -45, 16).AddComponent<PistolZone>().playerController = pc;
         Trigger("ship", -46, 14).AddComponent<Ship>().pc = pc;
 
-        // Right of the start.
-        GameObject hint = Make("hint", 3, 5);
+        // Right of the start: the fire place, food, materials and tools, the box, the cave, the
+        // area message and the snake.
+        GameObject hint = Make("hint", 1.5f, 5);
         Lang(hint, "Иди стрелками, прыгай кнопкой вверх", "矢印で歩き、上ボタンでジャンプ", "用箭头走路，用上键跳跃", "Walk with the arrows, jump with the up button");
-        Trigger("tutorialSpot", 1.5f, 1).AddComponent<DestroyOnEnter>().go = new[] { hint, Make("hintArrow", 3, 4) };
-        Item("banana", ItemType.BANANA, 3);
-        Item("coal1", ItemType.COAL, 5);
-        Item("coal2", ItemType.COAL, 5.5f);
-        Item("wood5", ItemType.WOOD, 6.5f);
-        Item("wood6", ItemType.WOOD, 7);
-        Item("pot", ItemType.KOTEL, 8.5f);
-
-        BonfireController fire = Trigger("firePlace", 11, 2).AddComponent<BonfireController>();
+        Trigger("tutorialSpot", 1.5f, 1).AddComponent<DestroyOnEnter>().go = new[] { hint, Make("hintArrow", 1.5f, 4) };
+        BonfireController fire = Trigger("firePlace", 4, 2).AddComponent<BonfireController>();
         fire.inv = inv;
         fire.pc = pc;
         fire.goNoCampfire = Make("noCampfire", 0, -1, fire.transform);
@@ -137,6 +130,13 @@ static class Scenes
         fire.btnCreateKotel = Game.Click(Make("btnCreateKotel", 3, -5, hud, false), fire.CreateKotel);
         fire.btnEat = Game.Click(Make("btnEat", 3, -5, hud, false), fire.Eat);
 
+        Item("banana", ItemType.BANANA, 6.5f);
+        Item("coal1", ItemType.COAL, 8);
+        Item("coal2", ItemType.COAL, 8.5f);
+        Item("wood5", ItemType.WOOD, 9.5f);
+        Item("wood6", ItemType.WOOD, 10);
+        Item("pot", ItemType.KOTEL, 11.5f);
+        Item("rope", ItemType.ROPE, 13);
         Item("pick", ItemType.PICK, 15);
         GameObject box = Make("box", 18, 0.5f);
         box.layer = 9;
@@ -175,9 +175,9 @@ static class Scenes
         follow.followSpeed = 2;
         follow.freezyDistance = 1;
         follow.yOffset = 2;
-        foreach (float x in new[] { -10f, 15f })
+        for (int k = 0; k < 2; k++)
         {
-            Clouds cloud = Make("cloud", x, 9).AddComponent<Clouds>();
+            Clouds cloud = Make("cloud" + (k + 1), k * 25 - 10, 9).AddComponent<Clouds>();
             cloud.startX = -50;
             cloud.endX = 70;
             cloud.speed = 0.5f;
