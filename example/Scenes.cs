@@ -11,7 +11,6 @@ static class Scenes
     {
         MenuManager menu = Make("menuManager", 0, 0).AddComponent<MenuManager>();
         menu.panelLoad = Make("panelLoad", 0, 0, null, false);
-        menu.panelLoad.AddComponent<Image>();
         Lang(Make("title", 0, 4), "Выживи на острове", "島で生き残れ", "在岛上生存", "Survive the island");
         Game.Click(Make("btnPlay", 0, 0), menu.Play);
         Game.Click(Make("btnUrl", 0, -2), () => menu.OpenURL("https://example.com/"));
@@ -83,7 +82,7 @@ static class Scenes
 
         Ground("ground", -6.5f, 70, 0);
         Ground("groundCrash", -55, -18.5f, 0);
-        Ground("seabed", -18.5f, -6.5f, -1);
+        Ground("seabed", -55, 70, -1);
         Ground("caveGround", 20, 40, -20);
 
         // Left of the start: four logs on the way to the raft's shore.

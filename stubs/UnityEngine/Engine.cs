@@ -38,7 +38,7 @@ namespace UnityEngine
             time += FrameTime;
             Time.frameCount++;
             Broadcast("Awake", s => !s.awoken, s => s.awoken = true);
-            Broadcast("Start", s => !s.started, s => s.started = true);
+            Broadcast("Start", s => s.awoken && !s.started, s => s.started = true);
 
             Time.deltaTime = Time.fixedDeltaTime;
             while (fixedTime + Time.fixedDeltaTime <= time + 1e-6)
@@ -168,11 +168,7 @@ namespace UnityEngine
 
         static void Remove(Object obj)
         {
-            if (obj is Component component)
-            {
-                component.gameObject.components.Remove(component);
-            }
-            else if (obj is GameObject go && !go.destroyed)
+            if (obj is GameObject go && !go.destroyed)
             {
                 foreach (GameObject child in objects.FindAll(o => o.transform.parent?.gameObject == go))
                 {

@@ -7,7 +7,8 @@ using System.Reflection;
 namespace UnityEngine
 {
     /// <summary>
-    /// Base of everything the scene holds. Destroy takes effect at the end of the frame.
+    /// Base of everything the scene holds. Destroy takes a GameObject, with its children, at the
+    /// end of the frame.
     /// </summary>
     public class Object
     {
