@@ -51,8 +51,8 @@ public class PlayerController : MonoBehaviour
     private bool canShowAd = true;
 
     /// <summary>
-    /// Only the win message and the Win coroutine depend on canUsePistol here. A second call while
-    /// it is still true starts Win again.
+    /// Only the win message, isFinish and the Win coroutine depend on canUsePistol here. A second
+    /// call while it is still true starts Win again.
     /// </summary>
     public void UsePistol()
     {
