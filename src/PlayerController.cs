@@ -164,6 +164,7 @@ public class PlayerController : MonoBehaviour
                 if (playerFood <= 0)
                 {
                     playerFood = 0;
+                    barFood.fillAmount = playerFood;
                 }
             }
             else

@@ -146,7 +146,7 @@ public class JobTests
     [Fact]
     public void SignalPistolAtShoreWithShipWins()
     {
-        string printed = Play.Island(Play.ToCrashZone + "hold btnLeft\nwait 3\nrelease btnLeft\npress btnPistol\nwait 12\nhold btnRight\nwait 1");
+        string printed = Play.Island(Play.ToCrashZone + "hold btnLeft\nwait 3\nrelease btnLeft\npress btnPistol\nwait 1\npress btnPistol\nwait 12\nhold btnRight\nwait 1");
         Assert.Contains("You win!", Play.Messages);
         Assert.True(Play.Player.winPanel3.activeSelf);
         Assert.True(Play.Player.winMan3.activeSelf);
