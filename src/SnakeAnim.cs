@@ -12,12 +12,12 @@ public class SnakeAnim : MonoBehaviour
     SpriteRenderer sr;
 
     public List<Sprite> anim;
-    int aId;
-    float at;
-    Transform p;
+    int animId;
+    float animTimer;
+    Transform player;
 
     private float animDelay = 0.25f;
-    float a;
+    float phase;
     float speed;
     float dir = 1;
 
@@ -32,9 +32,9 @@ public class SnakeAnim : MonoBehaviour
     {
         // A random phase start keeps different snakes from moving at the same speed at the same
         // time.
-        a = UnityEngine.Random.Range(0f, 5f);
+        phase = UnityEngine.Random.Range(0f, 5f);
         // This needs an object named exactly "player" in the scene.
-        p = GameObject.Find("player").transform;
+        player = GameObject.Find("player").transform;
         sr = GetComponent<SpriteRenderer>();
         rb2d = GetComponent<Rigidbody2D>();
         snd = GetComponent<AudioSource>();
@@ -42,18 +42,18 @@ public class SnakeAnim : MonoBehaviour
 
     void Update()
     {
-        a += Time.deltaTime;
-        at += Time.deltaTime;
-        if (at > animDelay)
+        phase += Time.deltaTime;
+        animTimer += Time.deltaTime;
+        if (animTimer > animDelay)
         {
-            at = 0;
-            aId++;
-            if (aId >= anim.Count)
+            animTimer = 0;
+            animId++;
+            if (animId >= anim.Count)
             {
-                aId = 0;
+                animId = 0;
             }
 
-            sr.sprite = anim[aId];
+            sr.sprite = anim[animId];
 
             // The flip uses the previous direction, so it lags one animation step behind a turn.
             if (dir < 0)
@@ -65,8 +65,8 @@ public class SnakeAnim : MonoBehaviour
                 sr.flipX = false;
             }
 
-            dir = Mathf.Sign(p.position.x - transform.position.x);
-            if (Mathf.Abs(p.position.x - transform.position.x) > 10)
+            dir = Mathf.Sign(player.position.x - transform.position.x);
+            if (Mathf.Abs(player.position.x - transform.position.x) > 10)
             {
                 dir = 0;
                 isFinded = false;
@@ -80,7 +80,7 @@ public class SnakeAnim : MonoBehaviour
         }
 
         // The speed swings between 0.75 and 3.75 units per second.
-        speed = (1.5f + Mathf.Sin(a / 2)) * 1.5f;
+        speed = (1.5f + Mathf.Sin(phase / 2)) * 1.5f;
     }
 
     void FixedUpdate()
