@@ -296,14 +296,13 @@ public class PlayerController : MonoBehaviour
 
     void MoveControl()
     {
-        // This local copy holds the previous dir so a change in facing can be detected. It hides
-        // the oldDir field.
-        float oldDir = dir;
+        // This holds the previous dir so a change in facing can be detected.
+        float prevDir = dir;
         dir = 0;
 
         PCControler();
 
-        if (oldDir != dir)
+        if (prevDir != dir)
         {
             if (dir < 0)
             {
