@@ -63,9 +63,7 @@ public class MsgController : MonoBehaviour
         msgText.color = new Color(1, 1, 0, 1);
 
         // The hold time grows with length. A 20-character message stays 0.75 + 1 = 1.75 seconds.
-        float newDelay = 0.75f + (text.Length / 20f);
-
-        yield return new WaitForSeconds(newDelay);
+        yield return new WaitForSeconds(0.75f + (text.Length / 20f));
         t = 1;
 
         while (t >= 0)
